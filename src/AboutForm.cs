@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Net;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
@@ -29,6 +31,51 @@ public sealed partial class AboutForm : Form
         // thread.
         Thread check_servers_t = new Thread(CheckServers);
         check_servers_t.Start();
+    }
+
+    /// <summary>
+    /// Asks each service address of the settings in turn and shows whether it answers. Any HTTP
+    /// reply counts, an error page too; no connection or no reply in time does not.
+    /// </summary>
+    private void CheckServers()
+    {
+        ObveLin.Properties.Settings settings = ObveLin.Properties.Settings.Default;
+        string[] urls = { settings.ObveLin_AnimeDownloaderNewServices_MainService, settings.ObveLin_AnimeDownloaderServices_animedownloader, settings.ObveLin_JalreLioServices_Service };
+        Label[] labels = { label2, label4, label5 };
+        for (int i = 0; i < urls.Length; i++)
+        {
+            string text = urls[i] + (ServerAnswers(urls[i]) ? " answers" : " does not answer");
+            Label label = labels[i];
+            try
+            {
+                while (!IsHandleCreated && !IsDisposed)
+                    Thread.Sleep(50);
+                Invoke((MethodInvoker)delegate { label.Text = text; });
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
+            catch (InvalidOperationException)
+            {
+                return;
+            }
+        }
+    }
+
+    private static bool ServerAnswers(string url)
+    {
+        try
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.Timeout = 5000;
+            request.GetResponse().Close();
+            return true;
+        }
+        catch (WebException ex)
+        {
+            return ex.Response != null;
+        }
     }
 
     protected override void Dispose(bool disposing)

@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -81,6 +86,78 @@ public sealed partial class AnimeDetailsForm : Form
         selected_anime = anime;
         // This runs after both fields are assigned, because loading reads selected_anime.
         LoadAnimeDetails();
+    }
+
+    /// <summary>
+    /// The name and the folder show at once. The rest is read from the anime's catalogue page on
+    /// quick_info_t and shown through Invoke.
+    /// </summary>
+    private void LoadAnimeDetails()
+    {
+        Text = selected_anime.Title;
+        label_anime_name_value.Text = selected_anime.Title;
+        curr_download_folder = OptionsLoader.Settings.SaveTo;
+        if (OptionsLoader.Settings.IsMakeDirectoryBaseOnAnimeName)
+            curr_download_folder = Path.Combine(curr_download_folder, selected_anime.Title);
+        label_anime_folder.Text = curr_download_folder;
+        for (int i = 1; i <= selected_anime.Episodes; i++)
+            listView1.Items.Add(i.ToString(CultureInfo.InvariantCulture));
+        quick_info_t = new Thread(ShowQuickInfo);
+        quick_info_t.IsBackground = true;
+        quick_info_t.Start();
+    }
+
+    private void ShowQuickInfo()
+    {
+        MetaAnime anime = main_form_instance.FetchAnime(selected_anime, false);
+        Image thumbnail = PageFetcher.DownloadImage(anime.Image, OptionsLoader.CreateWebProxy());
+        try
+        {
+            Invoke((MethodInvoker)delegate
+            {
+                label_anime_genre_value.Text = (anime.Categories ?? string.Empty).Split(',')[0].Trim();
+                label_anime_type_value.Text = anime.Type;
+                label_anime_year.Text = "Year: " + anime.Year;
+                label_anime_rating.Text = "Rating: " + anime.Rating;
+                label_anime_categories.Text = "Categories: " + anime.Categories;
+                textbox_anime_desc.Text = anime.Description;
+                pic_anime_thumbnail.Image = thumbnail;
+            });
+        }
+        catch (ObjectDisposedException)
+        {
+        }
+        catch (InvalidOperationException)
+        {
+        }
+    }
+
+    private void button1_Click(object sender, EventArgs e)
+    {
+        RangeForm range = new RangeForm(1, Math.Max(1, selected_anime.Episodes));
+        range.OnRangeChanged = QueueEpisodes;
+        range.ShowDialog(this);
+    }
+
+    /// <summary>
+    /// The range becomes one task: the title line the service is asked with, then the title in
+    /// brackets for the status text; the episode names joined by '|'.
+    /// </summary>
+    private void QueueEpisodes(int first, int last)
+    {
+        List<string> episodes = new List<string>();
+        for (int i = first; i <= last; i++)
+            episodes.Add(i.ToString(CultureInfo.InvariantCulture));
+        if (OptionsLoader.Settings.IsMakeDirectoryBaseOnAnimeName)
+            Directory.CreateDirectory(curr_download_folder);
+        Task task = new Task();
+        task.AnimeTitle = selected_anime.Title + "\n[" + selected_anime.Title + "]";
+        task.EpisodeNames = string.Join("|", episodes);
+        task.SaveLocation = curr_download_folder;
+        task.BeginDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+        task.State = AppConstants.StateStopped;
+        if (OnTaskCompleted != null)
+            OnTaskCompleted(task);
     }
 
     protected override void Dispose(bool disposing)

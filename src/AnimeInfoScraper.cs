@@ -72,8 +72,8 @@ public class AnimeInfoScraper
 
             anime = PageFetcher.GetPageText(url, cookies, OptionsLoader.CreateWebProxy(), false, true);
 
-            // Only pages that contain this phrase go on to be parsed.
-            if (!anime.Contains("no longer available"))
+            // A page that says it is no longer available is turned away.
+            if (anime.Contains("no longer available"))
             {
                 return null;
             }
@@ -98,8 +98,8 @@ public class AnimeInfoScraper
             mmm = rgx.Match(anime);
             if (mmm.Success)
             {
-                results.Link = "http://ww2.annisah.net/" + mmm.Groups[1].Value.Trim();
-                results.Rating += mmm.Groups[2].Value.Trim();
+                results.Link = "http://ww2.annisah.net/" + mmm.Groups[2].Value.Trim();
+                results.Rating += mmm.Groups[3].Value.Trim();
             }
 
             try

@@ -117,7 +117,7 @@ public sealed class DownloadJob
         if (_engine != null)
         {
             // The proxy is rebuilt on resume so that option changes made while paused take effect.
-            _engine.ResourceLocation.Proxy = OptionsLoader.CreateWebProxy();
+            _engine.ResourceLocation.SetProxy(OptionsLoader.CreateWebProxy());
             _engine.Start();
         }
     }
@@ -347,13 +347,14 @@ public sealed class DownloadJob
                 _task.BytesTransfered = _engine.BytesTransfered;
                 _task.TotalBytesNeedTransfer = _engine.BytesTotalAvailable;
                 _task.DownloadSpeed = FileHelper.FormatSize((long)_engine.BytesTransferRateAvg) + Constant.Text.sec;
-                // Segments are stored as one entry per connection, each a progress value and a
-                // downloaded count joined by separators. The trailing separator is trimmed below.
+                // Segments are stored as one entry per connection, each its current position and its
+                // end joined by separators, so SegmentsToList restores a segment that resumes where it
+                // stopped. The trailing separator is trimmed below.
                 _task.TimeLeft = (int)_engine.CalculateTimeLeft().TotalSeconds;
                 _task.Segments = string.Empty;
                 foreach (SegmentInfo conn in _engine.Connections)
                 {
-                    _task.Segments += conn.TransferProgress + Constant.Text.line + conn.BytesDownloaded + Constant.Text.hash;
+                    _task.Segments += conn.BytesReceived() + Constant.Text.line + conn.TotalLength() + Constant.Text.hash;
                 }
                 bool value = _task.Segments.Length > 0;
                 if (value)

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Web;
@@ -100,6 +103,109 @@ public sealed partial class FilterSettingsForm : Form
         ApplyProfile(selected_profile);
         LoadCustomProfiles();
         SelectCustomProfile(selected_profile);
+    }
+
+    /// <summary>
+    /// The name of the profile the form shows, handed back with the changed settings.
+    /// </summary>
+    private string profile_name = string.Empty;
+
+    /// <summary>
+    /// Puts a profile into the controls. A file type outside the list shows as all.
+    /// </summary>
+    private void ApplyProfile(FilterOptions profile)
+    {
+        if (profile == null)
+            profile = new FilterOptions();
+        profile_name = profile.Name;
+        textbox_folder_main.Text = profile.MainFolder;
+        textbox_subdirectory.Text = profile.SubDirectory;
+        checkbox_mkv_format.Checked = profile.MkvFormat;
+        combobox_download_filetype.SelectedIndex = profile.FileType >= 0 && profile.FileType < combobox_download_filetype.Items.Count ? profile.FileType : 0;
+        checkBox_speedup_bit_rate.Checked = profile.SpeedUpBitRate;
+        maskedtextbox_speed.Text = profile.Speed;
+        textbox_download_extras.Text = profile.DownloadExtras;
+        radiobutton_only_range.Checked = profile.OnlyRange;
+        radiobutton_everything.Checked = !profile.OnlyRange;
+        foreach (CheckBox site in sites_checkboxes)
+            site.Checked = profile.Sites.Contains(site.Name);
+    }
+
+    /// <summary>
+    /// Reads the stored custom profiles when their file is there. A file that can't be read
+    /// leaves the list empty.
+    /// </summary>
+    private void LoadCustomProfiles()
+    {
+        if (!File.Exists(custom_profile_path))
+            return;
+        try
+        {
+            using (FileStream stream = File.OpenRead(custom_profile_path))
+            {
+                custom_profiles = (List<FilterOptions>)new BinaryFormatter().Deserialize(stream);
+            }
+        }
+        catch (Exception)
+        {
+            custom_profiles = new List<FilterOptions>();
+        }
+    }
+
+    /// <summary>
+    /// The stored profile of the same name, if there is one, takes the place of the given one.
+    /// </summary>
+    private void SelectCustomProfile(FilterOptions selected_profile)
+    {
+        if (selected_profile == null)
+            return;
+        FilterOptions stored = custom_profiles.Find(p => p.Name == selected_profile.Name);
+        if (stored != null)
+            ApplyProfile(stored);
+    }
+
+    private FilterOptions CollectProfile()
+    {
+        FilterOptions profile = new FilterOptions();
+        profile.Name = profile_name;
+        profile.MainFolder = textbox_folder_main.Text.Trim();
+        profile.SubDirectory = textbox_subdirectory.Text.Trim();
+        profile.MkvFormat = checkbox_mkv_format.Checked;
+        profile.FileType = combobox_download_filetype.SelectedIndex;
+        profile.SpeedUpBitRate = checkBox_speedup_bit_rate.Checked;
+        profile.Speed = maskedtextbox_speed.Text.Trim();
+        profile.DownloadExtras = textbox_download_extras.Text;
+        profile.OnlyRange = radiobutton_only_range.Checked;
+        foreach (CheckBox site in sites_checkboxes)
+            if (site.Checked)
+                profile.Sites.Add(site.Name);
+        return profile;
+    }
+
+    private void FilterSettingsForm_FormClosing(object sender, FormClosingEventArgs e)
+    {
+        if (OnFilterChanged != null)
+            OnFilterChanged(CollectProfile());
+    }
+
+    private void button_folder_main_Click(object sender, EventArgs e)
+    {
+        FolderBrowserDialog dialog = new FolderBrowserDialog();
+        dialog.SelectedPath = textbox_folder_main.Text;
+        if (dialog.ShowDialog(this) == DialogResult.OK)
+            textbox_folder_main.Text = dialog.SelectedPath;
+    }
+
+    private void button_select_all_Click(object sender, EventArgs e)
+    {
+        foreach (CheckBox site in sites_checkboxes)
+            site.Checked = true;
+    }
+
+    private void button_select_none_Click(object sender, EventArgs e)
+    {
+        foreach (CheckBox site in sites_checkboxes)
+            site.Checked = false;
     }
 
     protected override void Dispose(bool disposing)

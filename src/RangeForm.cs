@@ -34,6 +34,13 @@ public sealed partial class RangeForm : Form
         EpMaxNumber.Value = to;
     }
 
+    private void DialogOKButton_Click(object sender, System.EventArgs e)
+    {
+        if (OnRangeChanged != null)
+            OnRangeChanged((int)EpMinNumber.Value, (int)EpMaxNumber.Value);
+        Close();
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && (components != null))

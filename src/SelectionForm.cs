@@ -27,6 +27,34 @@ public sealed partial class SelectionForm : Form
         proxies_listbox.DisplayMember = "proxy_label";
     }
 
+    private void button_add_Click(object sender, System.EventArgs e)
+    {
+        InputDialog dialog = new InputDialog("Proxy address (host:port)");
+        if (dialog.ShowDialog(this) == DialogResult.Yes)
+            AnimeCatalog.remote_proxies.Add(new RemoteProxy(dialog.EnteredText));
+    }
+
+    /// <summary>
+    /// The selected host:port becomes the proxy option and is saved.
+    /// </summary>
+    private void button_show_info_Click(object sender, System.EventArgs e)
+    {
+        RemoteProxy proxy = proxies_listbox.SelectedItem as RemoteProxy;
+        if (proxy == null)
+            return;
+        int colon = proxy.proxy_label.LastIndexOf(':');
+        OptionsLoader.Settings.ProxyIP = colon < 0 ? proxy.proxy_label : proxy.proxy_label.Substring(0, colon);
+        OptionsLoader.Settings.ProxyPort = colon < 0 ? string.Empty : proxy.proxy_label.Substring(colon + 1);
+        OptionsLoader.SaveOptions();
+        if (OnRefresh != null)
+            OnRefresh();
+    }
+
+    private void button_close_Click(object sender, System.EventArgs e)
+    {
+        Close();
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && (components != null))

@@ -49,6 +49,39 @@ public sealed class DefaultDownloader : AnimeDownloaderBase
         SearchUrl = StringTable.ahf(-1074131318);
         // This replaces the empty list from the base class with whatever the repository holds when
         // the object is built.
-        Animes = Repository.GetMetaAnime();
+        Animes = Repository.GetAll();
+    }
+
+    public override List<MetaAnime> FetchAnime()
+    {
+        Animes = Repository.GetAll();
+        return Animes;
+    }
+
+    /// <summary>
+    /// Fills the anime in from its catalogue page. With download set, the filled anime is stored.
+    /// A page that can't be read leaves the anime as it was.
+    /// </summary>
+    public override MetaAnime FetchAnime(MetaAnime hostLinksAnime, bool download)
+    {
+        AnimeInfo info = AnimeInfoScraper.FetchAnimeInfo(hostLinksAnime.Link, SearchMode.Url);
+        if (info != null)
+        {
+            hostLinksAnime.Type = info.Type;
+            hostLinksAnime.Year = info.Year;
+            hostLinksAnime.Rating = info.Rating;
+            hostLinksAnime.Categories = info.Categories;
+            hostLinksAnime.Description = info.Description;
+            hostLinksAnime.Image = info.Image;
+        }
+        if (download)
+            Repository.Update(hostLinksAnime);
+        return hostLinksAnime;
+    }
+
+    public override MetaAnime ReloadAnime(MetaAnime hostLinksAnime, bool download)
+    {
+        MetaAnime stored = Repository.GetById(hostLinksAnime.ID);
+        return FetchAnime(stored ?? hostLinksAnime, download);
     }
 }

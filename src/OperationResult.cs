@@ -1,0 +1,8 @@
+public enum OperationResult
+{
+    OK,
+    Failed,
+    NOT_FOUND,
+    Successful = OK,
+    NotFound = NOT_FOUND
+}

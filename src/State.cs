@@ -1,0 +1,10 @@
+public enum State
+{
+    Connecting,
+    Receiving,
+    Finished,
+    Paused,
+    Error,
+    Merging,
+    Waiting
+}
