@@ -398,6 +398,9 @@ public sealed class DownloadJob
         {
             try 
             { 
+                // The engine wrote the file after Exists was last read, so the cached state is
+                // renewed first: Mono's MoveTo trusts it.
+                _fileInfo.Refresh();
                 _fileInfo.MoveTo(_fileInfo.FullName.Replace(AppConstants.TempPrefix, string.Empty)); 
             } 
             
@@ -414,6 +417,9 @@ public sealed class DownloadJob
             _task.Segments = string.Empty;
             try 
             { 
+                // The engine wrote the file after Exists was last read, so the cached state is
+                // renewed first: Mono's MoveTo trusts it.
+                _fileInfo.Refresh();
                 _fileInfo.MoveTo(_fileInfo.FullName.Replace(AppConstants.TempPrefix, string.Empty)); 
             } 
             

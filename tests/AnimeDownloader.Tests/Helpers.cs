@@ -11,14 +11,23 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Every test class starts from here: the program's schema in its database, and the proxy option
-/// pointed at the stand-in of stubs/ that the test command starts on 127.0.0.1:18080.
+/// Every test class starts from here, with the program's schema in its database. Mono runs a
+/// static initializer such as OptionsLoader's when a method that reads it is compiled, so test
+/// constructors reach the options only through the methods below.
 /// </summary>
 public abstract class ProgramTest
 {
     protected ProgramTest()
     {
         Program.ApplySchema();
+    }
+
+    /// <summary>
+    /// Downloads from the test's file server go straight to it.
+    /// </summary>
+    protected static void UseNoProxy()
+    {
+        OptionsLoader.Settings.ProxyPort = string.Empty;
     }
 
     protected static void UseStandInProxy()
