@@ -14,7 +14,7 @@ cd tests/AnimeDownloader.Tests/bin/Release/net48
 cp "$runner"/xunit.console.exe "$runner"/xunit.runner.*.dll .
 cp AnimeDownloader.exe.config xunit.console.exe.config
 rm -f UserData/AnimeDownloader.db
-MONO_IOMAP=all timeout 1200 xvfb-run -a mono xunit.console.exe AnimeDownloader.Tests.dll -noappdomain | tee /tmp/animedl-tests.log
+timeout 1200 xvfb-run -a mono xunit.console.exe AnimeDownloader.Tests.dll -noappdomain | tee /tmp/animedl-tests.log
 status=${PIPESTATUS[0]}
 summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/animedl-tests.log | tail -1)
 read -r total errors failed skipped <<<"$(echo "$summary" | tr -dc '0-9 ,' | tr ',' ' ')"

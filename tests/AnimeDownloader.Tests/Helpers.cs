@@ -88,7 +88,7 @@ public abstract class ProgramTest
                         return;
                     }
                     Thread.Sleep(150);
-                    form.Invoke((MethodInvoker)delegate { step.Item2(form); });
+                    form.BeginInvoke((MethodInvoker)delegate { step.Item2(form); });
                     previous = form;
                 }
             });
