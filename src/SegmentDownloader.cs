@@ -102,10 +102,18 @@ public sealed class SegmentDownloader
         return TimeSpan.FromSeconds(Math.Max(0, fileSize - BytesTransfered) / rate);
     }
 
+    /// <summary>
+    /// A running download goes on as it is; one that is still pausing first lets go of the file.
+    /// </summary>
     public void Start()
     {
-        if (mainThread != null && mainThread.IsAlive)
-            return;
+        Thread previous = mainThread;
+        if (previous != null && previous.IsAlive)
+        {
+            if (!paused)
+                return;
+            previous.Join();
+        }
         paused = false;
         mainThread = new Thread(Download);
         mainThread.IsBackground = true;

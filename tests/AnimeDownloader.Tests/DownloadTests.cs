@@ -237,6 +237,24 @@ public class DownloadTests : ProgramTest, IDisposable
     }
 
     [Fact]
+    public void PlannerShrinksTheSegmentCountUntilEachPartIsBigEnough()
+    {
+        MyDownloader.Core.RemoteFileInfo info = new MyDownloader.Core.RemoteFileInfo();
+        info.SetFileSize(1000);
+        long minimum = AppVariables.SegmentMinimumFileSize;
+        AppVariables.SegmentMinimumFileSize = 300;
+        try
+        {
+            Assert.Equal(new long[] { 0, 333, 333, 666, 666, 1000 }, new SegmentPlanner().PlanSegments(4, info).SelectMany(c => new[] { c.GetStartPosition(), c.GetEndPosition() }));
+            Assert.Single(new SegmentPlanner().PlanSegments(4, new MyDownloader.Core.RemoteFileInfo()));
+        }
+        finally
+        {
+            AppVariables.SegmentMinimumFileSize = minimum;
+        }
+    }
+
+    [Fact]
     public void TaskFileAddsUpdatesSortsAndRemoves()
     {
         string file = Path.Combine(folder, "Tasks.xml");
