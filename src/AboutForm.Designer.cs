@@ -60,7 +60,9 @@ public sealed partial class AboutForm
         this.weblink_home.AutoSize = true;
         this.weblink_home.Location = new System.Drawing.Point(12, 150);
         this.weblink_home.Name = "weblink_home";
-        this.weblink_home.TabStop = false;
+        // Nothing is wired to the links; disabled, Mono gives them no focus as the box opens,
+        // which throws before they are laid out.
+        this.weblink_home.Enabled = false;
         this.weblink_home.Text = Constant.serverUrl;
         // 
         // weblink_donation
@@ -68,7 +70,7 @@ public sealed partial class AboutForm
         this.weblink_donation.AutoSize = true;
         this.weblink_donation.Location = new System.Drawing.Point(300, 150);
         this.weblink_donation.Name = "weblink_donation";
-        this.weblink_donation.TabStop = false;
+        this.weblink_donation.Enabled = false;
         this.weblink_donation.Text = "Donate";
         // 
         // AboutForm

@@ -35,7 +35,8 @@ public sealed partial class AboutForm : Form
 
     /// <summary>
     /// Asks each service address of the settings in turn and shows whether it answers. Any HTTP
-    /// reply counts, an error page too; no connection or no reply in time does not.
+    /// reply counts, an error page too; no connection or no reply in time does not. A box that
+    /// gets no window within ten seconds is given up.
     /// </summary>
     private void CheckServers()
     {
@@ -48,7 +49,7 @@ public sealed partial class AboutForm : Form
             Label label = labels[i];
             try
             {
-                while (!IsHandleCreated && !IsDisposed)
+                for (int wait = 0; wait < 200 && !IsHandleCreated && !IsDisposed; wait++)
                     Thread.Sleep(50);
                 Invoke((MethodInvoker)delegate { label.Text = text; });
             }
