@@ -194,7 +194,7 @@ public class FormTests : ProgramTest
 
             tasks.Items[0].Selected = true;
             Click(main, "btRemove");
-            Assert.Equal(0, tasks.Items.Count);
+            Assert.Empty(tasks.Items);
             store.Open(MainForm.TaskFile, AppConstants.version);
             Assert.Empty(store.Tasks);
             Dialogs countdown = new Dialogs(Step("CountdownForm", f => f.Close()));
