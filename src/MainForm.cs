@@ -77,11 +77,11 @@ public sealed class MainForm : System.Windows.Forms.Form
     }
 
     /// <summary>
-    /// A new task from the details window goes to the end of the queue.
+    /// A new task from the details window goes to the end of the queue; moving it there saves it
+    /// through DownloadQueue.StateChanged.
     /// </summary>
     public void AddNewTask(Task task)
     {
-        store.SaveTask(task);
         AddJob(task);
         DownloadQueue.MoveToQueueEnd(jobs, task.BeginDate);
         DownloadQueue.StartQueuedJobs(jobs, OptionsLoader.Settings.NumTasksRunInQueue);
