@@ -150,7 +150,7 @@ public class DownloadTests : ProgramTest, IDisposable
     public void PartLinksAreDownloadedThenJoinedInOrder()
     {
         byte[] first = Data(70000, 4), second = Data(50000, 5);
-        DownloadJob job = Job(server.Add("bebop_1.bin", first) + Constant.Text.di + server.Add("bebop_2.bin", second));
+        DownloadJob job = Job(server.Add("bebop.bin", first) + Constant.Text.di + server.Add("bebop_2.bin", second));
         Start(job);
         Assert.True(finished.WaitOne(30000));
 

@@ -200,6 +200,7 @@ public class FormTests : ProgramTest
             Dialogs countdown = new Dialogs(Step("CountdownForm", f => f.Close()));
             main.Close();
             countdown.AssertAllShown();
+            Assert.Equal(50000, new FileInfo(Path.Combine(folder, "mushishi01")).Length);
         }
         UseStandInProxy();
     }
