@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -80,7 +81,9 @@ public abstract class ProgramTest
                     while (form == null && DateTime.Now < end)
                     {
                         Thread.Sleep(50);
-                        form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == step.Item1 && f.Visible && f != previous);
+                        // The UI thread may change the list of open forms meanwhile; then look again.
+                        try { form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == step.Item1 && f.Visible && f != previous); }
+                        catch (InvalidOperationException) { }
                     }
                     if (form == null)
                     {
@@ -123,7 +126,11 @@ public sealed class FileServer : IDisposable
 
     public FileServer()
     {
-        int port = new Random().Next(20000, 40000);
+        // A port the system hands out as free, so none that a connection of an earlier test still holds.
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
         Url = "http://127.0.0.1:" + port + "/";
         listener.Prefixes.Add(Url);
         listener.Start();
