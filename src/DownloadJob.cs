@@ -556,7 +556,8 @@ public sealed class DownloadJob
             try
             {
                 _fileInfo.Refresh();
-                if (_fileInfo.Exists)
+                // Only an unfinished part is deleted: a finished download's output is the episode.
+                if (_fileInfo.Exists && _fileInfo.Name.StartsWith(AppConstants.TempPrefix))
                 {
                     _fileInfo.Delete();
                 }

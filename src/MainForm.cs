@@ -163,9 +163,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         DownloadJob job = SelectedJob();
         if (job == null)
             return;
-        // Only an unfinished part is deleted; a finished download's output is the episode itself.
-        FileInfo output = job.GetOutputFile();
-        job.BeginDownload(output != null && output.Name.StartsWith(AppConstants.TempPrefix));
+        job.BeginDownload(true);
         store.RemoveTask(job.GetTask().BeginDate);
         jobs.Remove(job);
         listTasks.Items.Remove(listTasks.SelectedItems[0]);
