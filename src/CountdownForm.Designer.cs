@@ -26,6 +26,7 @@ public sealed class CountdownForm : System.Windows.Forms.Form
         {
             timer.Stop();
             GoToMyWebsiteBeforeClose();
+            this.Close();
         }
     }
     private void btClose_Click(object sender, System.EventArgs e)

@@ -302,7 +302,7 @@ public sealed class DownloadJob
                 {
                     // This rebuilds each final part name the same way the temp name is built,
                     // minus the prefix, so the merge finds the renamed files.
-                    string path = _task.SaveLocation + Constant.Text.slash + Path.GetFileName(Uri.UnescapeDataString(link.Substring(link.LastIndexOf('/') + 1)));
+                    string path = _task.SaveLocation + Constant.Text.slash + Path.GetFileName(HttpUtility.UrlDecode(link.Substring(link.LastIndexOf('/') + 1)));
                     bool _pathFlag = path.Contains(Constant.Text.dot);
                     if (_pathFlag)
                     {
@@ -310,6 +310,8 @@ public sealed class DownloadJob
                         int count = path.Length - start;
                         path = path.Remove(start, count);
                     }
+                    if (link.Substring(link.LastIndexOf('.')).ToUpper() == Constant.Text.zip)
+                        path += Constant.Text.zip;
                     paths.Add(path);
                 }
 
@@ -462,8 +464,8 @@ public sealed class DownloadJob
     }
     /// <summary>
     /// This resets the byte counts and segments for the part at CurChildFileIndex. It recurses past
-    /// parts that already exist or whose stale temp file cannot be deleted, until the index runs
-    /// past the last link.
+    /// parts that already exist or whose stale temp file cannot be deleted. Past the last link the
+    /// episode is complete.
     /// </summary>
     private void StartNext()
     {
@@ -526,7 +528,10 @@ public sealed class DownloadJob
         }
         else
         {
-            LoadCompleted();
+            // Every part is there, so the episode's completion steps run as after its last part.
+            _task.CurChildFileIndex = _listLinks.Count - 1;
+            _fileInfo = new FileInfo(_fileInfo.FullName.Replace(AppConstants.TempPrefix, string.Empty));
+            Engine_Completed(null, null);
         }
     }
     private bool CheckDir()

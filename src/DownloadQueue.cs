@@ -172,7 +172,9 @@ public sealed class DownloadQueue
         DownloadJob download = FindJob(downloads, beginDate);
         if (download != null)
         {
-            download.GetTask().QueuePosition = 0;
+            foreach (DownloadJob queued in GetQueuedJobs(downloads))
+                queued.GetTask().QueuePosition++;
+            download.GetTask().QueuePosition = 1;
             ReorderQueue(downloads);
             StateChanged(download);
         }
@@ -184,7 +186,7 @@ public sealed class DownloadQueue
         {
             if (download.GetTask().QueuePosition > 0)
             {
-                PauseDownload(downloads, download.GetTask().BeginDate);
+                StartDownload(downloads, download.GetTask().BeginDate);
             }
         }
     }

@@ -44,11 +44,11 @@ public sealed class HttpDownloader
         {
             if (length == 0)
             {
-                request.AddRange((int)startOffset);
+                request.AddRange(startOffset);
             }
             else
             {
-                request.AddRange((int)startOffset, (int)length);
+                request.AddRange(startOffset, startOffset + length - 1);
             }
         }
 

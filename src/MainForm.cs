@@ -58,7 +58,8 @@ public sealed class MainForm : System.Windows.Forms.Form
         store.Open(TaskFile, AppConstants.version);
         foreach (Task task in store.Tasks)
             AddJob(task);
-        DownloadQueue.ResumePaused(jobs);
+        foreach (DownloadJob job in DownloadQueue.GetQueuedJobs(jobs))
+            DownloadQueue.PauseDownload(jobs, job.GetTask().BeginDate);
         DownloadQueue.StartQueuedJobs(jobs, OptionsLoader.Settings.NumTasksRunInQueue);
     }
 

@@ -19,33 +19,33 @@ public sealed class PageFetcher
     {
         url = url.Replace(StringTable.Get(-1074117446), StringTable.Get(-1074129855));
         url = url.Replace(StringTable.Get(-1074117453), StringTable.Get(-1074117472));
-        HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
         HttpWebResponse response = null;
         StreamReader reader = null;
-        request.Method = StringTable.Get(-1074117410);
-        request.UserAgent = StringTable.Get(-1074117432);
-        if (useCompression)
-        {
-            request.Headers.Add(HttpRequestHeader.AcceptEncoding, StringTable.Get(-1074117541));
-            request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
-        }
-        if (proxy != null)
-        {
-            request.Proxy = proxy;
-        }
-        // Redirects are followed automatically only when no cookie container is given. With
-        // cookies, a redirect response is returned as-is, so cookies set on it stay in the
-        // container.
-        if (cookies != null)
-        {
-            request.AllowAutoRedirect = false;
-            request.CookieContainer = cookies;
-        }
         string charset;
         Encoding encoding;
         string result;
         try
         {
+            HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
+            request.Method = StringTable.Get(-1074117410);
+            request.UserAgent = StringTable.Get(-1074117432);
+            if (useCompression)
+            {
+                request.Headers.Add(HttpRequestHeader.AcceptEncoding, StringTable.Get(-1074117541));
+                request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
+            }
+            if (proxy != null)
+            {
+                request.Proxy = proxy;
+            }
+            // Redirects are followed automatically only when no cookie container is given. With
+            // cookies, a redirect response is returned as-is, so cookies set on it stay in the
+            // container.
+            if (cookies != null)
+            {
+                request.AllowAutoRedirect = false;
+                request.CookieContainer = cookies;
+            }
             response = request.GetResponse() as HttpWebResponse;
             charset = response.CharacterSet;
             // With no charset in the response, the system default code page decodes the body.
@@ -95,33 +95,33 @@ public sealed class PageFetcher
     {
         url = url.Replace(StringTable.Get(-1074117446), StringTable.Get(-1074129855));
         url = url.Replace(StringTable.Get(-1074117453), StringTable.Get(-1074117472));
-        HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
         HttpWebResponse response = null;
-        request.ContentType = StringTable.Get(-1074117554);
-        request.Method = StringTable.Get(-1074117530);
-        request.UserAgent = StringTable.Get(-1074117743);
-        // The body is ASCII-encoded, so any non-ASCII characters in postData are replaced before
-        // sending.
-        byte[] data = ASCIIEncoding.ASCII.GetBytes(postData);
-        if (useCompression)
-        {
-            request.Headers.Add(HttpRequestHeader.AcceptEncoding, StringTable.Get(-1074117541));
-            request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
-        }
-        if (proxy != null)
-        {
-            request.Proxy = proxy;
-        }
-        if (cookies != null)
-        {
-            request.AllowAutoRedirect = false;
-            request.CookieContainer = cookies;
-        }
         Stream requestStream = null;
         StreamReader reader = null;
         string result;
         try
         {
+            HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
+            request.ContentType = StringTable.Get(-1074117554);
+            request.Method = StringTable.Get(-1074117530);
+            request.UserAgent = StringTable.Get(-1074117743);
+            // The body is ASCII-encoded, so any non-ASCII characters in postData are replaced before
+            // sending.
+            byte[] data = ASCIIEncoding.ASCII.GetBytes(postData);
+            if (useCompression)
+            {
+                request.Headers.Add(HttpRequestHeader.AcceptEncoding, StringTable.Get(-1074117541));
+                request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
+            }
+            if (proxy != null)
+            {
+                request.Proxy = proxy;
+            }
+            if (cookies != null)
+            {
+                request.AllowAutoRedirect = false;
+                request.CookieContainer = cookies;
+            }
             // ContentLength has to be set before GetRequestStream, because the request cannot be
             // changed once its stream is open.
             request.ContentLength = (long)data.Length;

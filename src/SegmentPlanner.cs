@@ -32,7 +32,7 @@ public sealed class SegmentPlanner
             }
             else
             {
-                segments.Add(new CalculatedSegment(start, start + (int)divisionSize));
+                segments.Add(new CalculatedSegment(start, start + divisionSize));
             }
             // Each part starts where the previous one ended, leaving no gaps or overlaps.
             start = segments[segments.Count - 1].GetEndPosition();

@@ -16,16 +16,20 @@ public sealed class TaskStore
     #region Data
     /// <summary>
     /// In-memory copy of the task file, created by Open. Until Open has run this is null, and every
-    /// lock on it throws, so Open must be called first.
+    /// use of it throws, so Open must be called first.
     /// </summary>
     private XmlDocument data = null;
+    /// <summary>
+    /// ReloadDocument replaces the document, so the methods lock on this instead.
+    /// </summary>
+    private readonly object sync = new object();
     /// <summary>
     /// Kept so that ReloadDocument can call Open again with the same file path and version.
     /// </summary>
     private string path = String.Empty, v_patch = String.Empty;
     /// <summary>
-    /// Rebuilt from the file, sorted by BeginDate, each time Open runs. RemoveTask also drops the
-    /// matching entry here.
+    /// Rebuilt from the file, sorted by BeginDate, each time Open runs and when SaveTask adds a task.
+    /// RemoveTask also drops the matching entry here.
     /// </summary>
     public List<SoftObjects.Task> Tasks = new List<SoftObjects.Task>();
     #endregion Data
@@ -86,7 +90,7 @@ public sealed class TaskStore
     /// <param name="tsk"></param>
     public void SaveTask(SoftObjects.Task tsk)
     {
-        lock (data)
+        lock (sync)
         {
             // Tasks are keyed by the exact BeginDate text. If two tasks share it, the first one in
             // the document is used.
@@ -100,6 +104,7 @@ public sealed class TaskStore
                  // node from a different XmlDocument.
                  ReloadDocument();
                  data.DocumentElement.AppendChild(CreateTaskNode(tsk));
+                 Tasks = LoadTasks();
              }
              
              else
@@ -118,7 +123,7 @@ public sealed class TaskStore
     
     public List<SoftObjects.Task> LoadTasks()
     {
-        lock (data)
+        lock (sync)
         {
             List<SoftObjects.Task> myTasks = new List<SoftObjects.Task>();
             // Matches Task elements at any depth, not only direct children of the root.
@@ -142,7 +147,7 @@ public sealed class TaskStore
     /// <param name="beginDate"></param>
     public void RemoveTask(string beginDate)
     {
-        lock (data)
+        lock (sync)
         {
             XmlNodeList taskNodes = data.GetElementsByTagName("Task");
             foreach (XmlNode taskNode in taskNodes)
@@ -165,7 +170,7 @@ public sealed class TaskStore
     }
     
     /// <summary>
-    /// Takes no lock itself. SaveTask calls it while holding the lock on the document.
+    /// Takes no lock itself. SaveTask calls it while holding the store's lock.
     /// </summary>
     public XmlNode FindTaskNode(string beginDate)
     {
@@ -224,7 +229,7 @@ public sealed class TaskStore
     {
         // Each text field below must exist in the node, or GetNode returns null and the load
         // throws. Numeric fields may be missing or malformed and fall back to defaults.
-        lock (data)
+        lock (sync)
         {
             // create out return object
             SoftObjects.Task tsk = new SoftObjects.Task();
@@ -314,7 +319,7 @@ public sealed class TaskStore
         try
         {
             // Errors here, including a null document, are swallowed.
-            lock (data)
+            lock (sync)
             {
                 data.Save(path);
             }
@@ -332,7 +337,7 @@ public sealed class TaskStore
     /// <returns></returns>
     public XmlNode CreateTaskNode(SoftObjects.Task tsk)
     {
-        lock (data)
+        lock (sync)
         {
             // New elements take the root's namespace. In a file with a default namespace they then
             // serialize without xmlns="" and stay in the same namespace as existing tasks.
@@ -412,7 +417,7 @@ public sealed class TaskStore
     public void UpdateTaskNode(ref XmlNode node, SoftObjects.Task tsk)
     {
         // Holds the lock across all fields, so readers never see a half-updated task.
-        lock (data)
+        lock (sync)
         {
             string xmlnamespace = data.DocumentElement.NamespaceURI;
             SetInformation(ref node, "Status", tsk.Status);
@@ -458,7 +463,7 @@ public sealed class TaskStore
     
     public void ReloadDocument()
     {
-        lock (data)
+        lock (sync)
         {
             // Writes the current in-memory document to disk as indented UTF-8 before reopening, so
             // changes not yet saved survive the reload.

@@ -46,9 +46,9 @@ public sealed class TextUtils
     {
         string remaining = string.Empty;
         int startIndex = text.IndexOf(startMarker);
-        int length = text.IndexOf(endMarker, startIndex) - startIndex;
         try
         {
+            int length = text.IndexOf(endMarker, startIndex) - startIndex;
             remaining = text.Remove(startIndex, length);
         }
         catch

@@ -116,6 +116,18 @@ public class DownloadTests : ProgramTest, IDisposable
     }
 
     [Fact]
+    public void SegmentRequestsAskForTheirOwnBytes()
+    {
+        string link = server.Add("ep04.mkv", Data(1000, 9));
+        HttpDownloader http = new HttpDownloader();
+        MyDownloader.Core.ResourceLocation location = new MyDownloader.Core.ResourceLocation(link, null, string.Empty, null);
+        http.OpenStream(location, 100, 50).Close();
+        Record.Exception(() => http.OpenStream(location, 3000000000L, 0).Close());
+
+        Assert.Equal(new[] { "/ep04.mkv bytes=100-149", "/ep04.mkv bytes=3000000000-" }, server.Requests);
+    }
+
+    [Fact]
     public void TaskSavedMidDownloadResumesFromItsSegmentsAfterARestart()
     {
         byte[] data = Data(400000, 3);
@@ -164,16 +176,29 @@ public class DownloadTests : ProgramTest, IDisposable
     public void ZipPartIsExtractedAndRemoved()
     {
         byte[] video = Data(20000, 6);
-        MemoryStream zip = new MemoryStream();
-        using (ZipArchive archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-        using (Stream entry = archive.CreateEntry("Cowboy Bebop 01.mkv").Open())
-            entry.Write(video, 0, video.Length);
-        DownloadJob job = Job(server.Add("ep01.zip", zip.ToArray()));
+        Func<string, byte[]> zip = name =>
+        {
+            MemoryStream bytes = new MemoryStream();
+            using (ZipArchive archive = new ZipArchive(bytes, ZipArchiveMode.Create, true))
+            using (Stream entry = archive.CreateEntry(name).Open())
+                entry.Write(video, 0, video.Length);
+            return bytes.ToArray();
+        };
+        DownloadJob job = Job(server.Add("ep01.zip", zip("Cowboy Bebop 01.mkv")));
         Start(job);
         Assert.True(finished.WaitOne(30000));
 
         Assert.Equal(new[] { "Cowboy Bebop 01.mkv" }, Directory.GetFiles(folder).Select(Path.GetFileName));
         Assert.Equal(video, File.ReadAllBytes(Path.Combine(folder, "Cowboy Bebop 01.mkv")));
+
+        // A zip in two parts, with a plus sign in their names, is joined and then extracted.
+        finished.Reset();
+        byte[] split = zip("Cowboy Bebop 02.mkv");
+        Start(Job(server.Add("Bebop+02.zip", split.Take(9000).ToArray()) + Constant.Text.di + server.Add("Bebop+02_2.zip", split.Skip(9000).ToArray())));
+        Assert.True(finished.WaitOne(30000));
+
+        Assert.Equal(new[] { "Cowboy Bebop 01.mkv", "Cowboy Bebop 02.mkv" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
+        Assert.Equal(video, File.ReadAllBytes(Path.Combine(folder, "Cowboy Bebop 02.mkv")));
     }
 
     [Fact]
@@ -189,6 +214,20 @@ public class DownloadTests : ProgramTest, IDisposable
         Assert.Equal("2", job.GetTask().EpisodeNames);
         Assert.Equal(Constant.Text.error, job.GetTask().Link);
         Assert.Equal(AppConstants.StateStopped, job.GetTask().State);
+
+        // A resumed episode whose last part is already there is joined, and the next episode follows.
+        prompt = new Dialogs(Step("MessageBoxForm", f => f.Close()));
+        byte[] first = Data(3000, 10), second = Data(2000, 11);
+        File.WriteAllBytes(Path.Combine(folder, "ep05"), first);
+        File.WriteAllBytes(Path.Combine(folder, "ep05_2"), second);
+        DownloadJob resumed = Job(server.Add("ep05.mkv", first) + Constant.Text.di + server.Add("ep05_2.mkv", second), "1|2");
+        resumed.GetTask().CurChildFileIndex = 1;
+        Start(resumed);
+        prompt.AssertAllShown();
+        Until(() => resumed.GetTask().Status == "Error mirro !!");
+
+        Assert.Equal(first.Concat(second).ToArray(), File.ReadAllBytes(Path.Combine(folder, "ep05")));
+        Assert.Equal("2", resumed.GetTask().EpisodeNames);
         Assert.False(finished.WaitOne(0));
     }
 
@@ -228,11 +267,14 @@ public class DownloadTests : ProgramTest, IDisposable
         Until(() => running("a"));
 
         DownloadQueue.MoveToQueueFront(jobs, "c");
-        Assert.Equal(new[] { 2, 1, 0 }, new[] { "a", "b", "c" }.Select(d => task(d).QueuePosition));
+        Assert.Equal(new[] { 3, 2, 1 }, new[] { "a", "b", "c" }.Select(d => task(d).QueuePosition));
         DownloadQueue.MoveToQueueEnd(jobs, "c");
-        Assert.Equal(3, task("c").QueuePosition);
+        Assert.Equal(4, task("c").QueuePosition);
         DownloadQueue.PauseDownload(jobs, "a");
         DownloadQueue.PauseDownload(jobs, "b");
+        DownloadQueue.ResumePaused(jobs);
+        Assert.All(jobs, j => Assert.Equal(AppConstants.StateDownloading, j.GetTask().State));
+        jobs.ForEach(j => DownloadQueue.PauseDownload(jobs, j.GetTask().BeginDate));
         Thread.Sleep(500);
     }
 
@@ -247,6 +289,8 @@ public class DownloadTests : ProgramTest, IDisposable
         {
             Assert.Equal(new long[] { 0, 333, 333, 666, 666, 1000 }, new SegmentPlanner().PlanSegments(4, info).SelectMany(c => new[] { c.GetStartPosition(), c.GetEndPosition() }));
             Assert.Single(new SegmentPlanner().PlanSegments(4, new MyDownloader.Core.RemoteFileInfo()));
+            info.SetFileSize(10000000000);
+            Assert.Equal(new[] { 2500000000, 5000000000, 7500000000, 10000000000 }, new SegmentPlanner().PlanSegments(4, info).Select(c => c.GetEndPosition()));
         }
         finally
         {
@@ -264,6 +308,7 @@ public class DownloadTests : ProgramTest, IDisposable
         Task later = new Task { BeginDate = "2026-12-02", AnimeTitle = "B\n[B]" }, earlier = new Task { BeginDate = "2026-12-01", AnimeTitle = "A\n[A]" };
         store.SaveTask(later);
         store.SaveTask(earlier);
+        Assert.Equal(new[] { "2026-12-01", "2026-12-02" }, store.Tasks.Select(t => t.BeginDate));
         later.Percent = 42.5;
         later.Status = "halfway";
         store.SaveTask(later);
@@ -276,5 +321,14 @@ public class DownloadTests : ProgramTest, IDisposable
         TaskStore reopened = new TaskStore();
         reopened.Open(file, AppConstants.version);
         Assert.Equal(new[] { "2026-12-02" }, reopened.Tasks.Select(t => t.BeginDate));
+
+        // Tasks added on one thread while another saves all arrive, and no save fails.
+        Exception failure = null;
+        Thread adding = new Thread(() => failure = Record.Exception(() => { for (int i = 100; i < 200; i++) reopened.SaveTask(new Task { BeginDate = "2026-11-" + i, AnimeTitle = "C\n[C]" }); }));
+        adding.Start();
+        while (adding.IsAlive)
+            reopened.SaveTask(later);
+        Assert.Null(failure);
+        Assert.Equal(101, reopened.LoadTasks().Count);
     }
 }

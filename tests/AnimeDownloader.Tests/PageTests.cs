@@ -97,6 +97,9 @@ public class PageTests : ProgramTest
             Assert.Equal(string.Empty, PageFetcher.GetPageText(missing, null, null, false, true));
             Assert.Contains("404", PageFetcher.GetPageText(missing, null, null, true, true));
             Assert.Equal("<p>hello</p>", PageFetcher.PostPageText(page, "a=1", null, null, false, false));
+            Assert.Equal(string.Empty, PageFetcher.GetPageText("no address", null, null, false, true));
+            Assert.NotEmpty(PageFetcher.GetPageText("ftp://127.0.0.1/page.html", null, null, true, true));
+            Assert.Equal(string.Empty, PageFetcher.PostPageText("no address", "a=1", null, null, false, false));
             Assert.Equal(page, PageFetcher.ResolveRedirectUrl(new CookieContainer(), page, null));
             Assert.Throws<WebException>(() => PageFetcher.ResolveRedirectUrl(new CookieContainer(), missing, null));
             Assert.Equal(60, PageFetcher.DownloadImage(picture, null).Width);
@@ -110,6 +113,7 @@ public class PageTests : ProgramTest
         Assert.Equal("b", TextUtils.ExtractBetween("a[b]c", "[", "]"));
         Assert.Equal(string.Empty, TextUtils.ExtractBetween("a[b", "[", "]"));
         Assert.Equal("a]c", TextUtils.RemoveBetween("a[b]c", "[", "]"));
+        Assert.Equal(string.Empty, TextUtils.RemoveBetween("a]c", "[", "]"));
         Assert.Equal("ac", TextUtils.RemoveSection("a<x>1</x>c<x>2", "<x>", "</x>").Replace("<x>2", string.Empty));
         Assert.Equal("123", TextUtils.StripDigits("a1b23"));
         Assert.Equal("23", TextUtils.MatchFirstGroup("Episode 23 of 26", @"Episode (\d+)"));
